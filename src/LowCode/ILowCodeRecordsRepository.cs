@@ -1,0 +1,8 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.LowCode.LowCode;
+
+public interface ILowCodeRecordsRepository : IRepository<LowCodeRecords, Guid>
+{
+}
