@@ -1,5 +1,8 @@
+using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using QuaviNia.XTime.LowCode.EntityFrameworkCore;
 using QuaviNia.XTime.LowCode.LowCode;
 using QuaviNia.XTime.LowCode.LowCode.Manager;
 using QuaviNia.XTime.LowCode.Settings;
@@ -23,5 +26,17 @@ public class StartTests
             services.GetRequiredService<LowCodeSettingDefinitionProvider>();
             return Task.FromResult(true);
         });
+    }
+
+    [Fact]
+    public async Task Tables_are_named_from_LowCodeDbProperties()
+    {
+        using var application = await TestApplication.StartAsync();
+
+        var tables = await application.InScopeAsync(services => services.GetRequiredService<LowCodeDbContext>().Database
+            .SqlQueryRaw<string>("SELECT name FROM sqlite_master WHERE type = 'table'").ToListAsync());
+
+        Assert.Contains("LowCodeLowCodes", tables);
+        Assert.Contains("LowCodeLowCodeRecords", tables);
     }
 }
