@@ -53,6 +53,27 @@ public class LowCodesManagerTests
     }
 
     [Fact]
+    public async Task CreateAsync_rejects_a_code_that_is_taken_in_the_site()
+    {
+        using var application = await TestApplication.StartAsync();
+        var siteId = Guid.NewGuid();
+        var first = await AddChannelAsync(application, siteId);
+        var second = await AddChannelAsync(application, siteId);
+        var otherSite = await AddChannelAsync(application, Guid.NewGuid());
+        await CreateFormAsync(application, first.Id, "signup");
+        var trail = await CreateFormAsync(application, first.Id, "trail ");
+
+        await Assert.ThrowsAsync<ArgumentException>(() => CreateFormAsync(application, second.Id, "signup"));
+        await Assert.ThrowsAsync<ArgumentException>(() => CreateFormAsync(application, second.Id, "trail "));
+        await CreateFormAsync(application, otherSite.Id, "signup");
+
+        Assert.Equal("trail", (await GetFormAsync(application, trail.Id))!.Code);
+        var inSite = await application.InScopeAsync(services =>
+            services.GetRequiredService<ILowCodesRepository>().GetListAsync(x => x.SiteId == siteId));
+        Assert.Equal(2, inSite.Count);
+    }
+
+    [Fact]
     public async Task UpdateAsync_stores_the_changes_and_keeps_code_and_types()
     {
         using var application = await TestApplication.StartAsync();

@@ -54,11 +54,10 @@ namespace QuaviNia.XTime.LowCode.LowCode.Manager
                 systemType: SystemType.Web,
                 sort: 0
             );
-            // SetCode runs before SetChannelId, so SiteId is still Guid.Empty when the duplicate
-            // query filters on it.
-            await SetCode(lowCodes, code).ConfigureAwait(false);
             // Sets ChannelId and SiteId from the channel and throws if the channel does not exist.
             await SetChannelId(lowCodes, channelId).ConfigureAwait(false);
+            // SetCode runs after SetChannelId, so the duplicate query filters on the form's SiteId.
+            await SetCode(lowCodes, code).ConfigureAwait(false);
 
             lowCodes.SetName(name);
             lowCodes.SetSort(sort);
@@ -153,8 +152,7 @@ namespace QuaviNia.XTime.LowCode.LowCode.Manager
         /// <exception cref="ArgumentException"></exception>
         public async Task SetCode([Required(ErrorMessage = "{0}不能为空。")] LowCodes lowCodes, [Required(ErrorMessage = "{0}不能为空。")][MaxLength(50, ErrorMessage = "{0}长度不能超过{1}。")][MinLength(3, ErrorMessage = "{0}长度不能小于{1}。")] string code)
         {
-            // The lookup trims the code, but the untrimmed code is what gets stored, so "abc "
-            // matches "abc" here yet is saved with its trailing space.
+            // The lookup trims the code, and the trimmed code is what gets stored.
             var lowCodesModel = (await _lowCodesRepository.GetListAsync(x => x.Code == code.Trim() && x.SiteId == lowCodes.SiteId).ConfigureAwait(false)).FirstOrDefault();
             // An empty Code means a new form, so any match at all is a duplicate.
             if (string.IsNullOrEmpty(lowCodes.Code))
@@ -175,7 +173,7 @@ namespace QuaviNia.XTime.LowCode.LowCode.Manager
             }
             // The MinLength and MaxLength attributes are not enforced by this method; the length
             // is only limited by the column.
-            lowCodes.Code = code;
+            lowCodes.Code = code.Trim();
         }
     }
 }
