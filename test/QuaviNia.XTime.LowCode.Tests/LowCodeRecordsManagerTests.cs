@@ -26,8 +26,8 @@ public class LowCodeRecordsManagerTests
     public async Task CreateAsync_takes_site_and_channel_from_the_form()
     {
         using var application = await TestApplication.StartAsync();
-        var channel = await LowCodesManagerTests.AddChannelAsync(application, Guid.NewGuid());
-        var form = await LowCodesManagerTests.CreateFormAsync(application, channel.Id, "signup");
+        var channel = await application.AddChannelAsync(Guid.NewGuid());
+        var form = await application.CreateFormAsync(channel.Id, "signup");
         var (userId, inviterId) = (Guid.NewGuid(), Guid.NewGuid());
 
         var created = await SubmitAsync(application, form.Id, userId, inviterId, "{\"name\":\"Ann\"}");
@@ -45,8 +45,8 @@ public class LowCodeRecordsManagerTests
     public async Task UpdateAsync_stores_the_status_and_rejects_an_unknown_record()
     {
         using var application = await TestApplication.StartAsync();
-        var channel = await LowCodesManagerTests.AddChannelAsync(application, Guid.NewGuid());
-        var form = await LowCodesManagerTests.CreateFormAsync(application, channel.Id, "signup");
+        var channel = await application.AddChannelAsync(Guid.NewGuid());
+        var form = await application.CreateFormAsync(channel.Id, "signup");
         var created = await SubmitAsync(application, form.Id, Guid.NewGuid(), null, "content");
 
         await application.InScopeAsync(services =>

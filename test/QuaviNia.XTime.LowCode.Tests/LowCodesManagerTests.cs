@@ -5,7 +5,6 @@ using QuaviNia.XTime.Enum;
 using QuaviNia.XTime.Enum.LowCode;
 using QuaviNia.XTime.LowCode.LowCode;
 using QuaviNia.XTime.LowCode.LowCode.Manager;
-using QuaviNia.XTime.Site.Site;
 using Volo.Abp;
 using Xunit;
 
@@ -13,18 +12,6 @@ namespace QuaviNia.XTime.LowCode.Tests;
 
 public class LowCodesManagerTests
 {
-    internal static async Task<Channels> AddChannelAsync(IAbpApplication application, Guid siteId)
-    {
-        return await application.ServiceProvider.GetRequiredService<IChannelsRepository>()
-            .InsertAsync(new Channels(Guid.NewGuid(), siteId));
-    }
-
-    internal static Task<LowCodes> CreateFormAsync(IAbpApplication application, Guid channelId, string code, string name = "Sign up")
-    {
-        return application.InScopeAsync(services => services.GetRequiredService<LowCodesManager>().CreateAsync(
-            channelId, name, "thumb.png", "synopsis", code, "{}", Status.Enable, LowCodeType.Form, SystemType.Web, 3));
-    }
-
     private static Task<LowCodes?> GetFormAsync(IAbpApplication application, Guid id)
     {
         return application.InScopeAsync(services => services.GetRequiredService<ILowCodesRepository>().GetAsync(id));
@@ -34,9 +21,9 @@ public class LowCodesManagerTests
     public async Task CreateAsync_takes_site_from_channel_and_stores_nothing_when_rejected()
     {
         using var application = await TestApplication.StartAsync();
-        var channel = await AddChannelAsync(application, Guid.NewGuid());
+        var channel = await application.AddChannelAsync(Guid.NewGuid());
 
-        var created = await CreateFormAsync(application, channel.Id, "signup");
+        var created = await application.CreateFormAsync(channel.Id, "signup");
 
         var stored = await GetFormAsync(application, created.Id);
         Assert.NotNull(stored);
@@ -44,9 +31,9 @@ public class LowCodesManagerTests
         Assert.Equal(channel.Id, stored.ChannelId);
         Assert.Equal(("Sign up", "signup", Status.Enable, 3), (stored.Name, stored.Code, stored.Status, stored.Sort));
 
-        await Assert.ThrowsAsync<BusinessException>(() => CreateFormAsync(application, Guid.Empty, "empty"));
-        await Assert.ThrowsAsync<BusinessException>(() => CreateFormAsync(application, Guid.NewGuid(), "unknown"));
-        await Assert.ThrowsAsync<ArgumentException>(() => CreateFormAsync(application, channel.Id, "blank", " "));
+        await Assert.ThrowsAsync<BusinessException>(() => application.CreateFormAsync(Guid.Empty, "empty"));
+        await Assert.ThrowsAsync<BusinessException>(() => application.CreateFormAsync(Guid.NewGuid(), "unknown"));
+        await Assert.ThrowsAsync<ArgumentException>(() => application.CreateFormAsync(channel.Id, "blank", " "));
         var all = await application.InScopeAsync(services =>
             services.GetRequiredService<ILowCodesRepository>().GetListAsync(x => true));
         Assert.Equal(created.Id, Assert.Single(all).Id);
@@ -57,15 +44,15 @@ public class LowCodesManagerTests
     {
         using var application = await TestApplication.StartAsync();
         var siteId = Guid.NewGuid();
-        var first = await AddChannelAsync(application, siteId);
-        var second = await AddChannelAsync(application, siteId);
-        var otherSite = await AddChannelAsync(application, Guid.NewGuid());
-        await CreateFormAsync(application, first.Id, "signup");
-        var trail = await CreateFormAsync(application, first.Id, "trail ");
+        var first = await application.AddChannelAsync(siteId);
+        var second = await application.AddChannelAsync(siteId);
+        var otherSite = await application.AddChannelAsync(Guid.NewGuid());
+        await application.CreateFormAsync(first.Id, "signup");
+        var trail = await application.CreateFormAsync(first.Id, "trail ");
 
-        await Assert.ThrowsAsync<ArgumentException>(() => CreateFormAsync(application, second.Id, "signup"));
-        await Assert.ThrowsAsync<ArgumentException>(() => CreateFormAsync(application, second.Id, "trail "));
-        await CreateFormAsync(application, otherSite.Id, "signup");
+        await Assert.ThrowsAsync<ArgumentException>(() => application.CreateFormAsync(second.Id, "signup"));
+        await Assert.ThrowsAsync<ArgumentException>(() => application.CreateFormAsync(second.Id, "trail "));
+        await application.CreateFormAsync(otherSite.Id, "signup");
 
         Assert.Equal("trail", (await GetFormAsync(application, trail.Id))!.Code);
         var inSite = await application.InScopeAsync(services =>
@@ -77,8 +64,8 @@ public class LowCodesManagerTests
     public async Task UpdateAsync_stores_the_changes_and_keeps_code_and_types()
     {
         using var application = await TestApplication.StartAsync();
-        var channel = await AddChannelAsync(application, Guid.NewGuid());
-        var created = await CreateFormAsync(application, channel.Id, "signup");
+        var channel = await application.AddChannelAsync(Guid.NewGuid());
+        var created = await application.CreateFormAsync(channel.Id, "signup");
 
         await application.InScopeAsync(services => services.GetRequiredService<LowCodesManager>()
             .UpdateAsync(created.Id, "Contact", null!, "new synopsis", null!, Status.Disable, 7));
@@ -100,9 +87,9 @@ public class LowCodesManagerTests
     public async Task SetCode_on_a_stored_form_accepts_its_own_code_and_rejects_another_forms()
     {
         using var application = await TestApplication.StartAsync();
-        var channel = await AddChannelAsync(application, Guid.NewGuid());
-        var form = await CreateFormAsync(application, channel.Id, "alpha");
-        await CreateFormAsync(application, channel.Id, "beta");
+        var channel = await application.AddChannelAsync(Guid.NewGuid());
+        var form = await application.CreateFormAsync(channel.Id, "alpha");
+        await application.CreateFormAsync(channel.Id, "beta");
 
         await application.InScopeAsync(async services =>
         {
