@@ -5,10 +5,6 @@ namespace QuaviNia.XTime.LowCode.EntityFrameworkCore;
 
 public class LowCodeDbContext : DbContext
 {
-    public DbSet<LowCodes> LowCodes => Set<LowCodes>();
-
-    public DbSet<LowCodeRecords> LowCodeRecords => Set<LowCodeRecords>();
-
     public LowCodeDbContext(DbContextOptions<LowCodeDbContext> options) : base(options)
     {
     }

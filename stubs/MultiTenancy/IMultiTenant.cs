@@ -1,9 +1,7 @@
-// Stand-in for Volo.Abp.MultiTenancy.IMultiTenant, which Volo.Abp.Core does not hold.
-using System;
-
+// Stand-in for Volo.Abp.MultiTenancy.IMultiTenant, which Volo.Abp.Core does not hold: a marker, since
+// nothing here reads the tenant.
 namespace Volo.Abp.MultiTenancy;
 
 public interface IMultiTenant
 {
-    Guid? TenantId { get; }
 }
