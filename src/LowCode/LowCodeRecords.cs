@@ -90,7 +90,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
         {
             // Empty or whitespace content is rejected, but the constructor still accepts
             // String.Empty as a placeholder.
-            Volo.Abp.Check.NotNullOrWhiteSpace(content, nameof(content));
+            Check.NotNullOrWhiteSpace(content, nameof(content));
             Content = content;
             return this;
         }

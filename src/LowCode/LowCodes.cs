@@ -112,7 +112,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
         {
             // Name must not be empty or whitespace; MaxLength on the parameter is not checked by
             // this method.
-            Volo.Abp.Check.NotNullOrWhiteSpace(name, nameof(name));
+            Check.NotNullOrWhiteSpace(name, nameof(name));
 
             Name = name;
             return this;
@@ -177,7 +177,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
         /// </summary>
         /// <param name="lowCodeType">类型</param>
         /// <returns></returns>
-        /// <exception cref="System.ArgumentException"></exception>
+        /// <exception cref="ArgumentException"></exception>
         public LowCodes SetType(
             LowCodeType lowCodeType
         )
@@ -186,7 +186,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
             var isEnum = System.Enum.IsDefined(typeof(LowCodeType), lowCodeType);
             if (!isEnum)
             {
-                throw new System.ArgumentException("{0}参数错误", nameof(lowCodeType));
+                throw new ArgumentException("{0}参数错误", nameof(lowCodeType));
             }
 
             Type = lowCodeType;
@@ -205,7 +205,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
             var isEnum = System.Enum.IsDefined(typeof(SystemType), systemType);
             if (!isEnum)
             {
-                throw new System.ArgumentException("{0}参数错误", nameof(systemType));
+                throw new ArgumentException("{0}参数错误", nameof(systemType));
             }
 
             SystemType = systemType;
