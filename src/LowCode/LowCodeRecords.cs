@@ -104,8 +104,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
         {
             // Casting an integer to Status can yield an undefined value, so values outside the
             // enum are rejected before they are stored.
-            var isEnum = System.Enum.IsDefined(typeof(Status), status);
-            if (!isEnum)
+            if (!System.Enum.IsDefined(typeof(Status), status))
             {
                 throw new ArgumentException("{0}参数错误", nameof(status));
             }

@@ -163,8 +163,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
         public LowCodes SetStatus(Status status)
         {
             // Rejects Status values that are not declared members, such as a cast integer.
-            var isEnum = System.Enum.IsDefined(typeof(Status), status);
-            if (!isEnum)
+            if (!System.Enum.IsDefined(typeof(Status), status))
             {
                 throw new ArgumentException("{0}参数错误", nameof(status));
             }
@@ -183,8 +182,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
         )
         {
             // Type is only set at creation; UpdateAsync never calls this.
-            var isEnum = System.Enum.IsDefined(typeof(LowCodeType), lowCodeType);
-            if (!isEnum)
+            if (!System.Enum.IsDefined(typeof(LowCodeType), lowCodeType))
             {
                 throw new ArgumentException("{0}参数错误", nameof(lowCodeType));
             }
@@ -202,8 +200,7 @@ namespace QuaviNia.XTime.LowCode.LowCode
         )
         {
             // Same check as SetType; SystemType is likewise fixed after creation.
-            var isEnum = System.Enum.IsDefined(typeof(SystemType), systemType);
-            if (!isEnum)
+            if (!System.Enum.IsDefined(typeof(SystemType), systemType))
             {
                 throw new ArgumentException("{0}参数错误", nameof(systemType));
             }
